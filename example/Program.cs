@@ -5,7 +5,8 @@ using ArcMapStandIn;
 namespace ProfileAnalyst1.Example
 {
     // What the user does in ArcMap, on the stand-in: the add-in is loaded, the raster added as a layer and
-    // chosen with Setting, then each line is drawn, selected and graphed with GetProfileGraph.
+    // chosen with Setting, then each line is drawn, selected, graphed with GetProfileGraph and its lowest point
+    // added with AddLowestPoints; last, DrawLowestPolyline graphs the profile through those points.
     internal static class Program
     {
         [STAThread]
@@ -25,7 +26,10 @@ namespace ProfileAnalyst1.Example
                 Console.WriteLine("line " + args[i]);
                 arcMap.DrawLine(args[i]);
                 arcMap.Click("NA_ProfileAnalyst1_GetProfileGraphClass");
+                arcMap.Click("NA_ProfileAnalyst1_AddLowestPointsClass");
             }
+            Console.WriteLine("lowest points");
+            arcMap.Click("NA_ProfileAnalyst1_DrawLowestPolylineClass");
             return 0;
         }
     }

@@ -10,6 +10,7 @@ namespace ProfileAnalyst1.Internal
         protected override void Initialize(object hook)
         {
             s_hook = hook;
+            ArcMap.InitializeListLowestPoint();
         }
 
         //the hook that is a T, else null
