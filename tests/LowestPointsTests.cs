@@ -1,3 +1,4 @@
+using ESRI.ArcGIS.Carto;
 using Xunit;
 
 namespace ProfileAnalyst1.Tests
@@ -10,7 +11,7 @@ namespace ProfileAnalyst1.Tests
             Host.UseRaster("ncols 5\nnrows 5\nxllcorner 0\nyllcorner 0\ncellsize 1\n"
                 + "2 8 8 8 8\n9 9 9 9 9\n9 9 9 4 9\n9 9 9 9 9\n9 9 9 1 9\n");
             ArcMap.list_lowestPoint.Clear();
-            ((ESRI.ArcGIS.Carto.IGraphicsContainerSelect)ArcMap.Document.FocusMap).UnselectAllElements();
+            ((IGraphicsContainerSelect)ArcMap.Document.FocusMap).UnselectAllElements();
             Host.Click(ThisAddIn.IDs.AddLowestPointsClass); // nothing selected: nothing added
             // The last sample in the lowest cell: (0.75, 4.5), (3.75, 0.5), (3.75, 2.5).
             foreach (string line in new[] { "0.5 4.5, 4.5 4.5", "0.5 0.5, 4.5 0.5", "0.5 2.5, 4.5 2.5" })

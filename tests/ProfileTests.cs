@@ -1,5 +1,4 @@
 using System.IO;
-using ESRI.ArcGIS.ArcMapUI;
 using ESRI.ArcGIS.Carto;
 using ArcMapStandIn;
 using Xunit;
@@ -49,7 +48,7 @@ namespace ProfileAnalyst1.Tests
         {
             Host.UseRaster(Grid);
             Host.App.DrawLine("0.5 0.5, 3.5 0.5");
-            ((IGraphicsContainerSelect)((IMxDocument)Host.App.Document).FocusMap).UnselectAllElements();
+            ((IGraphicsContainerSelect)ArcMap.Document.FocusMap).UnselectAllElements();
             Assert.Null(Host.Click(ThisAddIn.IDs.GetProfileGraphClass));
         }
 
