@@ -34,7 +34,7 @@ namespace ProfileAnalyst1
         {
             ///building tbale//////////////////////////////////////////////////
             IRasterDataset rasterDataset;
-            IWorkspaceFactory rasterWorkspaceFactory = (IWorkspaceFactory)new RasterWorkspaceFactoryClass();
+            IWorkspaceFactory rasterWorkspaceFactory = new RasterWorkspaceFactoryClass();
 
             string folder = ArcMap.FileLocation;
             string fileName = ArcMap.FileName;
@@ -64,7 +64,7 @@ namespace ProfileAnalyst1
             }
             //workspace2 for creating table
             IWorkspace2 workspace2 = tableWorkspace as IWorkspace2;
-            IRasterWorkspace rasterWorkspace = (IRasterWorkspace)(rasterWorkspaceFactory).OpenFromFile(
+            IRasterWorkspace rasterWorkspace = (IRasterWorkspace)rasterWorkspaceFactory.OpenFromFile(
                 folder, 0);
             rasterDataset = rasterWorkspace.OpenRasterDataset(fileName);
 

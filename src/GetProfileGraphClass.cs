@@ -33,10 +33,10 @@ namespace ProfileAnalyst1
         {
             IMxDocument MXD = ArcMap.Application.Document as IMxDocument;
             IActiveView activeView = ArcMap.Document.ActivatedView;
-            IMap map = (ESRI.ArcGIS.Carto.IMap)MXD.FocusMap;
+            IMap map = MXD.FocusMap;
 
             IRasterDataset rasterDataset;
-            IWorkspaceFactory rasterWorkspaceFactory = (IWorkspaceFactory)new RasterWorkspaceFactoryClass();
+            IWorkspaceFactory rasterWorkspaceFactory = new RasterWorkspaceFactoryClass();
 
             //return the folder of the main raster
             string folder = ArcMap.FileLocation;
@@ -73,7 +73,7 @@ namespace ProfileAnalyst1
                 IWorkspace2 workspace2 = tableWorkspace as IWorkspace2;
                 // This raster workspace and dataset are opened here, but every pixel lookup below
                 // reopens the raster by name through SharedSnippet.PixelValueOfPoint.
-                IRasterWorkspace rasterWorkspace = (IRasterWorkspace)(rasterWorkspaceFactory).OpenFromFile(
+                IRasterWorkspace rasterWorkspace = (IRasterWorkspace)rasterWorkspaceFactory.OpenFromFile(
                     folder, 0);
                 rasterDataset = rasterWorkspace.OpenRasterDataset(fileName);
 

@@ -27,28 +27,28 @@ namespace ProfileAnalyst1
             {
                 //create symbol
                 ISimpleLineSymbol symbol = new SimpleLineSymbolClass();
-                symbol.Color = rgbColor as IColor;
+                symbol.Color = rgbColor;
                 symbol.Style = esriSimpleLineStyle.esriSLSSolid;
                 symbol.Width = 2.0;
                 //create element
                 ILineElement lineElement = new LineElementClass();
-                lineElement.Symbol = symbol as ILineSymbol;
+                lineElement.Symbol = symbol;
                 element = lineElement as IElement;
             }
             else if (geometry.GeometryType == esriGeometryType.esriGeometryPoint)
             {
                 //create symbol
                 ISimpleMarkerSymbol symbol = new SimpleMarkerSymbolClass();
-                symbol.Color = rgbColor as IColor;
+                symbol.Color = rgbColor;
                 // The outline colour is used only for points; line elements ignore
                 // outlineRgbColor.
                 symbol.Outline = true;
-                symbol.OutlineColor = outlineRgbColor as IColor;
+                symbol.OutlineColor = outlineRgbColor;
                 symbol.Size = 2.0;
                 symbol.Style = esriSimpleMarkerStyle.esriSMSCircle;
                 //create element
                 IMarkerElement markerElement = new MarkerElementClass();
-                markerElement.Symbol = symbol as IMarkerSymbol;
+                markerElement.Symbol = symbol;
                 element = markerElement as IElement;
             }
             else
