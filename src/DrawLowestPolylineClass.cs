@@ -110,7 +110,6 @@ namespace ProfileAnalyst1
             //4 calling the graph
             DataGraph.GeneralProperties.Title = "Profile Graph";
             DataGraph.get_AxisProperties(0).Title = "Depth";
-            DataGraph.get_AxisProperties(0);
             DataGraph.get_AxisProperties(1).Title = "Distance from FromPoint(m)";
 
             ISeriesProperties seriesProp = DataGraph.AddSeries("line:vertical");

@@ -32,8 +32,6 @@ namespace ProfileAnalyst1
         protected override void OnClick()
         {
             IMxDocument MXD = ArcMap.Application.Document as IMxDocument;
-            IActiveView activeView = ArcMap.Document.ActivatedView;
-            IMap map = MXD.FocusMap;
 
             IRasterDataset rasterDataset;
             IWorkspaceFactory rasterWorkspaceFactory = new RasterWorkspaceFactoryClass();
@@ -48,9 +46,7 @@ namespace ProfileAnalyst1
             IWorkspaceFactory newWorkspaceFactory = new AccessWorkspaceFactoryClass();//main body of the table
             IWorkspace tableWorkspace;
 
-            string mdbFile;//the location
-            
-                mdbFile = folder + @"\" + accessTable + ".mdb";
+            string mdbFile = folder + @"\" + accessTable + ".mdb";//the location
             // The .mdb path is folder, a backslash, then the table name plus ".mdb", so a
             // FileLocation that already ends in a separator yields a doubled backslash.
             try
@@ -111,7 +107,6 @@ namespace ProfileAnalyst1
                     // Axis 0 carries the raster value and axis 1 the distance along the line,
                     // matching the two SetField calls below.
                     DataGraph.get_AxisProperties(0).Title = "Depth";
-                      DataGraph.get_AxisProperties(0);
                     DataGraph.get_AxisProperties(1).Title = "Distance from FromPoint(m)";
 
                     seriesProp = DataGraph.AddSeries("line:vertical");
@@ -160,13 +155,9 @@ namespace ProfileAnalyst1
         public IPolyline GetSelectedPolyline(IMxDocument mxDoc)
         {
     
-    IPolyline inputPolyline = new PolylineClass();
+    IPolyline inputPolyline;
 
-    IMap outMap = new MapClass();
-    IPageLayout pageLayout = new PageLayoutClass();
-
-    outMap = mxDoc.ActivatedView.FocusMap;
-    pageLayout = mxDoc.PageLayout;
+    IMap outMap = mxDoc.ActivatedView.FocusMap;
 
     // The selection is read from the focus map's graphics container, so only graphic elements
     // count, not selected features.

@@ -22,7 +22,6 @@ namespace ArcMapStandIn
 
         public IMap FocusMap { get { return map; } }
         public IActiveView ActivatedView { get { return map; } }
-        public IPageLayout PageLayout { get; } = new PageLayoutClass();
         // The layer selected in the table of contents.
         public ILayer SelectedLayer { get; set; }
     }

@@ -11,7 +11,6 @@ namespace ESRI.ArcGIS.ArcMapUI
     {
         IMap FocusMap { get; }
         IActiveView ActivatedView { get; }
-        IPageLayout PageLayout { get; }
         ILayer SelectedLayer { get; }
     }
 

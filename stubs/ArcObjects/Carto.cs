@@ -24,14 +24,6 @@ namespace ESRI.ArcGIS.Carto
         void Refresh();
     }
 
-    public interface IPageLayout
-    {
-    }
-
-    public class PageLayoutClass : IPageLayout
-    {
-    }
-
     public interface IElement
     {
         IGeometry Geometry { get; set; }
