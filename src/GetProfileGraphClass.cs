@@ -169,8 +169,8 @@ namespace ProfileAnalyst1
         // DominantElement is the one element used even when several are selected; the cast to
         // IPolyline gives null for other geometry types, and no exception is thrown in that case.
         IElement inputElement = graphicsContSelect.DominantElement;
-        IGeometry out_inputGeometry = inputElement.Geometry;
-        inputPolyline = out_inputGeometry as IPolyline;
+        IGeometry inputGeometry = inputElement.Geometry;
+        inputPolyline = inputGeometry as IPolyline;
     }
     catch (Exception ex)
     {
